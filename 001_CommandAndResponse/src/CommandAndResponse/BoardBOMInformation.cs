@@ -34,6 +34,7 @@ namespace CommandAndResponse {
 				// Always written as version 1, the only layout Open decodes.
 				writer.WriteByte(1);
 				writer.WriteByte(BoardBOMVersion);
+				writer.WriteUInt16(0); // reserved
 				return writer.Pack();
 			}
 		}

@@ -117,9 +117,8 @@ namespace CommandAndResponse
                     }
                     else
                     {
-                        // If fewer than 22 bytes remain, this loop never reaches 22 and keeps
-                        // reading past the end.
-                        while (payload.BytesRemaining != 22)
+                        // With 22 or fewer bytes left, nothing is skipped.
+                        while (payload.BytesRemaining > 22)
                         {
                             payload.ReadByte();
                         }
@@ -130,14 +129,14 @@ namespace CommandAndResponse
         }
 
         /// <summary>
-        /// Accepts 5 to 12 characters; the message cites minSerialNumberLength, which is 6.
+        /// Accepts minSerialNumberLength (6) to maxSerialNumberLength (12) characters.
         /// </summary>
         public void SetSerialNumber(string serialNumber)
         {
             // Each character is stored as a single byte through Convert.ToByte, which throws for
             // any character above 255.
             int numberOfCharacters = serialNumber.Count();
-            if (numberOfCharacters < 5 || numberOfCharacters > maxSerialNumberLength)
+            if (numberOfCharacters < minSerialNumberLength || numberOfCharacters > maxSerialNumberLength)
             {
                 _serialNumberValid = false;
                 _cpinStatusReport.Add(string.Format("serial number : {0}\n length " +

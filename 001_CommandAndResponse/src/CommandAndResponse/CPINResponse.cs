@@ -11,10 +11,9 @@ namespace CommandAndResponse {
 
         private ResponseCategory _responseCategory;
         /// <summary>
-        /// Per-instance field that starts at 0, so each built response carries index 0 and the
-        /// increment has no effect on later instances.
+        /// Shared across all instances, so successive responses built in the process count up.
         /// </summary>
-        private byte _responsePacketIndex;
+        private static byte _responsePacketIndex;
         private SerialReader _serialReader;
         private SerialWriter _serialWriter;
         private VersionedStorage _versionedStorage;

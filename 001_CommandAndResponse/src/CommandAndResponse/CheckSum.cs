@@ -39,9 +39,8 @@ namespace CommandAndResponse {
 				}
 			}
 
-			// A zero sum is bumped to 19, but only the low byte is returned, so the result can
-			// still be zero.
-			if (result == 0) result += 19;
+			// A zero checksum byte is bumped to 19, so the result is never zero.
+			if ((byte) result == 0) result += 19;
 
 			return (byte) result;
 		}
@@ -54,7 +53,7 @@ namespace CommandAndResponse {
 			_result += value;
 			_result ^= 0x40010200;
 
-			var bit31 = (_result & 0x8000000) != 0;
+			var bit31 = (_result & 0x80000000) != 0;
 			_result <<= 1;
 
 			if (bit31) {

@@ -9,7 +9,7 @@ namespace VersionedSerialization {
 	public class SerialReader {
 		private readonly byte[] _buffer;
 
-		public SerialReader(byte[] buffer, int offset) => _buffer = buffer.Skip(offset).ToArray();
+		internal SerialReader(byte[] buffer, int offset) => _buffer = buffer.Skip(offset).ToArray();
 
 		public int BufferLength => _buffer.Length;
 
