@@ -49,7 +49,11 @@ namespace Core.ApplicationReporting
           _logDirectory = new DirectoryInfo(consolidatedPath);
         }
 
-        if (!_logDirectory.Exists) _logDirectory.Create();
+        if (!_logDirectory.Exists)
+        {
+          _logDirectory.Create();
+          _logDirectory.Refresh();
+        }
 
         _logDirectory.Attributes = FileAttributes.Normal;
         return _logDirectory;

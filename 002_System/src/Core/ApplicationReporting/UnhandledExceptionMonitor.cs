@@ -103,8 +103,8 @@ namespace Core.ApplicationReporting
 
         if (disposing)
         {
-          // FirstChanceException is not unsubscribed here.
           AppDomain.CurrentDomain.UnhandledException -= new UnhandledExceptionEventHandler(UnhandledException);
+          AppDomain.CurrentDomain.FirstChanceException -= new EventHandler<System.Runtime.ExceptionServices.FirstChanceExceptionEventArgs>(FirstChanceException);
           if (System.Windows.Application.Current != null) System.Windows.Application.Current.DispatcherUnhandledException -= new DispatcherUnhandledExceptionEventHandler(DispatcherUnhandledException);
 
           UnhandledExceptionOccurred -= UnhandledExceptionOccurred;

@@ -21,8 +21,14 @@ namespace System.Threading
           {
             // This should only be used for diagnostic purposes never for runtime code individual threads should notify each other.
             TargetThread.Suspend();
-            // The target thread is left suspended after its stack is captured.
-            result = new StackTrace(TargetThread, true);
+            try
+            {
+              result = new StackTrace(TargetThread, true);
+            }
+            finally
+            {
+              TargetThread.Resume();
+            }
           }
           catch
           {
