@@ -6,10 +6,12 @@ using Core.ApplicationReporting;
 
 namespace Tests {
 	/// <summary>
-	/// Tests.exe run as a child process, for code that ends its process: a task started by
+	/// Child processes of the tests. Tests.exe run as one: a task started by
 	/// LogExceptionTaskFactory fails, and the crash is recorded.
 	/// </summary>
 	public static class ChildProcess {
+		public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+
 		public static int Main() {
 			UnhandledExceptionMonitor.UnhandledExceptionOccurred += (sender, e) => Console.WriteLine("crash recorded");
 			LogExceptionTaskFactory.StartNew(() => throw new InvalidOperationException("task failed", new TimeoutException("inner cause"))).Wait();
@@ -17,16 +19,18 @@ namespace Tests {
 		}
 
 		/// <summary>
-		/// Runs this assembly under Mono with its desktop folder at the given path; returns its exit code
-		/// and output.
+		/// Runs a bash script from the repository's root; returns its exit code and output.
 		/// </summary>
-		public static (int ExitCode, string Output) Run(string desktop) {
-			var startInfo = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Tests.exe")) {
+		public static (int ExitCode, string Output) Bash(string script) {
+			var startInfo = new ProcessStartInfo("bash") {
 				UseShellExecute = false,
-				RedirectStandardOutput = true
+				RedirectStandardInput = true,
+				RedirectStandardOutput = true,
+				WorkingDirectory = Root
 			};
-			startInfo.EnvironmentVariables["XDG_DESKTOP_DIR"] = desktop;
 			using (var process = Process.Start(startInfo)) {
+				process.StandardInput.Write(script);
+				process.StandardInput.Close();
 				var output = process.StandardOutput.ReadToEnd();
 				process.WaitForExit();
 				return (process.ExitCode, output);

@@ -7,7 +7,7 @@ namespace Tests.System {
 		[Fact]
 		public void FailedTaskIsLoggedAndEndsTheProcess() {
 			var desktop = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-			var (exitCode, output) = ChildProcess.Run(desktop);
+			var (exitCode, output) = ChildProcess.Bash($"XDG_DESKTOP_DIR={desktop} mono {Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Tests.exe")}");
 
 			Assert.Equal(1, exitCode);
 			Assert.Equal("crash recorded\n", output);

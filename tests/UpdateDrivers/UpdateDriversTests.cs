@@ -1,32 +1,8 @@
-using System;
-using System.Diagnostics;
-using System.IO;
 using PeripheralCommunications;
 using Xunit;
 
 namespace Tests.UpdateDrivers {
 	public class UpdateDriversTests {
-		private static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-
-		/// <summary>
-		/// Runs a bash script from the repository's root; returns its exit code and output.
-		/// </summary>
-		private static (int ExitCode, string Output) Bash(string script) {
-			var startInfo = new ProcessStartInfo("bash") {
-				UseShellExecute = false,
-				RedirectStandardInput = true,
-				RedirectStandardOutput = true,
-				WorkingDirectory = Root
-			};
-			using (var process = Process.Start(startInfo)) {
-				process.StandardInput.Write(script);
-				process.StandardInput.Close();
-				var output = process.StandardOutput.ReadToEnd();
-				process.WaitForExit();
-				return (process.ExitCode, output);
-			}
-		}
-
 		[Theory]
 		[InlineData("")]
 		[InlineData("/all")]
@@ -34,12 +10,12 @@ namespace Tests.UpdateDrivers {
 		public void StartCommandSetsTheAdapterAddress(string argument) {
 			var start = $"bash stubs/start-updatedrivers.sh {argument}";
 			// With no argument the program waits on its message box: it is found and closed.
-			var (exitCode, output) = Bash(argument != "" ? start :
+			var (exitCode, output) = ChildProcess.Bash(argument != "" ? start :
 				$"xvfb-run -a bash -c '{start} & timeout 60 xdotool search --sync --name \"^Update Completed$\" key --window %1 Return && echo box closed; wait $!'");
 
 			Assert.Equal(0, exitCode);
 			Assert.EndsWith("adapter usb0: 192.168.1.2/24\n", output);
-			Assert.Equal(argument != "/ip", output.Contains($"DPInst.exe /f\nDPInst.exe working directory: {Root}/003_UpdateDrivers/bin/Debug/net48/Drivers\n"));
+			Assert.Equal(argument != "/ip", output.Contains($"DPInst.exe /f\nDPInst.exe working directory: {ChildProcess.Root}/003_UpdateDrivers/bin/Debug/net48/Drivers\n"));
 			Assert.Equal(argument == "", output.Contains("box closed\n"));
 		}
 
