@@ -51,6 +51,7 @@ namespace Tests.CommandAndResponse {
 			var built = new CPINResponse(42, command, 9);
 			built.Writer.WriteByte(0xAB);
 			var response = new CPINResponse();
+			Assert.Contains("Buffer[0]", response.Summary);
 
 			Assert.Equal(CPINErrorType.NoError, response.Open(built.Pack(), 0));
 			Assert.Equal(42, response.FunctionHandle);

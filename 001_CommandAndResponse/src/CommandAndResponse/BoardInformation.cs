@@ -146,7 +146,7 @@ namespace CommandAndResponse
             }
             else
             {
-                _serialNumberValid = true;
+                _serialNumberValid = false;
                 // For "ABC123", 6 zero bytes come first, then the six character bytes.
                 int prepadByteCount = maxSerialNumberLength - numberOfCharacters;
                 int destinationIndex = 0;
@@ -158,6 +158,7 @@ namespace CommandAndResponse
                 {
                     _SerialNumber[destinationIndex++] = Convert.ToByte(serialNumber[i]);
                 }
+                _serialNumberValid = true;
             }
         }
     }

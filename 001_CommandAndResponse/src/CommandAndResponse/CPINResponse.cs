@@ -246,7 +246,7 @@ namespace CommandAndResponse {
 			get {
 				var functionName = ResponseErrorLookup.Instance.Summary(FunctionHandle);
 				return
-					$"from {functionName}::Handle {FunctionHandle.ToString()}\nresponse category {_responseCategory}, type {ResponseType}, packet #{ResponsePacketIndex.ToString()},  length {PacketLength.ToString()}\n  {CPINDataIntegrity.BufferDump(_serialReader.GetBuffer)}  ";
+					$"from {functionName}::Handle {FunctionHandle.ToString()}\nresponse category {_responseCategory}, type {ResponseType}, packet #{ResponsePacketIndex.ToString()},  length {PacketLength.ToString()}\n  {CPINDataIntegrity.BufferDump(_serialReader?.GetBuffer ?? new byte[0])}  ";
 			}
 		}
 	}

@@ -82,12 +82,12 @@ namespace CommandAndResponse {
 			var buffer = command.Writer.Pack();
 
 			_cpinDataIntegrity.Verify(buffer);
-			Unpack(buffer);
-			var readerNoVersion = _versionedStorageReadMode.GetReaderNoVersion();
+			var unpacked = new CPINCommand(buffer);
+			var readerNoVersion = unpacked.Payload;
 			var buf = readerNoVersion.GetBuffer;
 			var remaining = readerNoVersion.BufferLength - readerNoVersion.ReadIndex;
 			return
-				$"{_cpinDataIntegrity.Summary()} Command handle {Handle.ToString()} cmd {CommandType.ToString()}  index {PacketIndex.ToString()}\n payload count {remaining}{CPINDataIntegrity.BufferDump(buf)}";
+				$"{_cpinDataIntegrity.Summary()} Command handle {unpacked.Handle.ToString()} cmd {unpacked.CommandType.ToString()}  index {unpacked.PacketIndex.ToString()}\n payload count {remaining}{CPINDataIntegrity.BufferDump(buf)}";
 		}
 
 		/// <summary>

@@ -115,6 +115,9 @@ namespace CommandAndResponse {
 		private void EventLog_EntryWritten(object sender, EntryWrittenEventArgs e) => EventAdded?.Invoke(this, e);
 
 		private void InitializeEventLog() {
+			// Set first, so entries can still be written when the checks below throw for lack of rights.
+			_eventLog.Log = _logName;
+			_eventLog.Source = _source;
 			try {
 				// NOTE: there appear to be thread issues with event log initialization, which we are taking care of at startup by pre-initializing
 
@@ -135,8 +138,6 @@ namespace CommandAndResponse {
 				else {
 					EventLog.CreateEventSource(_source, _logName);
 				}
-				_eventLog.Log = _logName;
-				_eventLog.Source = _source;
 				_eventLog.EntryWritten += EventLog_EntryWritten;
 				// EntryWritten is raised only when EnableRaisingEvents is true; it drives
 				// EventAdded.
