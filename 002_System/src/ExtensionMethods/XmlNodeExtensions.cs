@@ -7,7 +7,7 @@ namespace ExtensionMethods
   static class XmlNodeExtensions
   {
     /// <summary>
-    /// Works on an XmlDocument itself or on any node within one.
+    /// Works on an element; an XmlDocument itself holds no attributes, so its Attributes is null.
     /// </summary>
     public static XmlAttribute AddAttribute(this XmlNode node, string name, string value)
     {

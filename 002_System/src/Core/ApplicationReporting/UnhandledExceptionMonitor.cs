@@ -87,6 +87,7 @@ namespace Core.ApplicationReporting
     public static void Stop()
     {
       if (_globalInstance != null) _globalInstance.Dispose();
+      _globalInstance = null;
     }
 
     public void Dispose()
