@@ -5,7 +5,7 @@
 # private network namespace made for this run. Run as root after the README's build.
 set -u
 stubs=$(cd "$(dirname "$0")" && pwd)
-exe_dir=$stubs/../003_UpdateDrivers/bin/Debug/net48
+exe_dir=$stubs/../UpdateDrivers/bin/Debug/net48
 adapter=usb0
 ns=updatedrivers$$
 mkdir -p "$exe_dir/Drivers" && cp "$stubs/DPInst.exe" "$exe_dir/Drivers/" || exit 1

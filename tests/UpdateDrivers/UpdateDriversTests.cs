@@ -15,7 +15,7 @@ namespace Tests.UpdateDrivers {
 
 			Assert.Equal(0, exitCode);
 			Assert.EndsWith("adapter usb0: 192.168.1.2/24\n", output);
-			Assert.Equal(argument != "/ip", output.Contains($"DPInst.exe /f\nDPInst.exe working directory: {ChildProcess.Root}/003_UpdateDrivers/bin/Debug/net48/Drivers\n"));
+			Assert.Equal(argument != "/ip", output.Contains($"DPInst.exe /f\nDPInst.exe working directory: {ChildProcess.Root}/UpdateDrivers/bin/Debug/net48/Drivers\n"));
 			Assert.Equal(argument == "", output.Contains("box closed\n"));
 		}
 
