@@ -36,7 +36,7 @@ namespace UpdateDrivers
                 // The check allows at most four passes because count is incremented before each
                 // test, and every pass waits one second before reapplying the address. If the
                 // address still doesn't match after four tries, execution continues silently.
-                FunctionComTCCP_UM.SeLocalIP(
+                FunctionComTCCP_UM.SetLocalIP(
                     FunctionComTCCP_UM.DefaultLocalIPAddress,
                     FunctionComTCCP_UM.DefaultLocalSubnetMask,
                     FunctionComTCCP_UM.Descriptions

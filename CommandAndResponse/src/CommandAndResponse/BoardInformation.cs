@@ -174,12 +174,12 @@ namespace CommandAndResponse
         /// </summary>
         private string ByteToAscii(byte value)
         {
-            var test = (char)value;
-            if ((test >= '0' && test <= '9') || (test >= 'A' && test <= 'Z') || (test >= 'a' && test <= 'z'))
+            var character = (char)value;
+            if ((character >= '0' && character <= '9') || (character >= 'A' && character <= 'Z') || (character >= 'a' && character <= 'z'))
             {
-                return new string(test, 1);
+                return new string(character, 1);
             }
-            return (test == 0 || test == 0xFF) ? "" : ".";
+            return (character == 0 || character == 0xFF) ? "" : ".";
         }
 
         public string ConvertByteArrayToAscii(Byte[] source)

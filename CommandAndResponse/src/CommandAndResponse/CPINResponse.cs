@@ -202,12 +202,12 @@ namespace CommandAndResponse {
 						break;
 				}
 
-				var checsum = new CPINDataIntegrity();
+				var dataIntegrity = new CPINDataIntegrity();
 				// The checksum is checked last, after the category fields and any extra error
 				// fields have been read.
-				if (!checsum.Verify(_serialReader.GetBuffer)) {
+				if (!dataIntegrity.Verify(_serialReader.GetBuffer)) {
 					ErrorType = CPINErrorType.BadPacket;
-					ErrorDetails = checsum.Summary();
+					ErrorDetails = dataIntegrity.Summary();
 					return ErrorType;
 				}
 			}

@@ -165,8 +165,8 @@ namespace CommandAndResponse {
 					summary = $"{_eventLog.Entries.Cast<EventLogEntry>().Where(q => q.Source == _source).Count().ToString()} events and {_statusItems.Count.ToString()} status item ";
 					var log = _eventLog.Entries.Cast<EventLogEntry>().Where(q => q.Source == _source).ToList();
 					for (var i = 0; i < log.Count; i++) {
-						var entryWrittenEventArgs = log[i];
-						summary += $"\n{entryWrittenEventArgs.Message} ({entryWrittenEventArgs.EntryType.ToString()})\n";
+						var entry = log[i];
+						summary += $"\n{entry.Message} ({entry.EntryType.ToString()})\n";
 					}
 
 					for (var i = 0; i < _statusItems.Count; i++) {

@@ -29,7 +29,7 @@ namespace PeripheralCommunications {
 		/// Gives every adapter with one of the descriptions the static address and mask, through
 		/// netsh, waiting for each.
 		/// </summary>
-		public static void SeLocalIP(string ip, string mask, string[] descriptions) {
+		public static void SetLocalIP(string ip, string mask, string[] descriptions) {
 			foreach (var adapter in Adapters(descriptions)) {
 				var startInfo = new ProcessStartInfo("netsh", $"interface ip set address name=\"{adapter.Name}\" static {ip} {mask}") {
 					CreateNoWindow = true,
