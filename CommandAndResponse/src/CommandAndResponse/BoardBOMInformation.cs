@@ -32,7 +32,7 @@ namespace CommandAndResponse {
 			get {
 				var writer = new SerialWriter();
 				// Always written as version 1, the only layout Open decodes.
-				writer.WriteByte(1);
+				writer.WriteByte(BoardBOMInformationVer1);
 				writer.WriteByte(BoardBOMVersion);
 				writer.WriteUInt16(0); // reserved
 				return writer.Pack();

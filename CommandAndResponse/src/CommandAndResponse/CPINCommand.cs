@@ -7,7 +7,7 @@ namespace CommandAndResponse {
 	/// type(1), packet index(1), payload, then one trailing checksum byte.
 	/// </summary>
 	public class CPINCommand {
-		private const ushort CommandPacketMarker = 0x9293;
+		private const ushort CommandPacketMarker = (ushort) CommandMessageType.CommandMessageType0;
 		/// <summary>
 		/// Shared across all instances, so packet indexes run in order across every command built
 		/// in the process.

@@ -7,7 +7,7 @@ namespace CommandAndResponse {
 	/// depend on the category, payload and a trailing checksum.
 	/// </summary>
 	public class CPINResponse {
-        private const ushort ResponsePacketMarker = 0x3B29;
+        private const ushort ResponsePacketMarker = (ushort) ResponseMessageType.ResponseMessageMarker;
 
         private ResponseCategory _responseCategory;
         /// <summary>

@@ -68,7 +68,7 @@ namespace Core.ApplicationReporting
           Monitor.Enter(_exitLock);
           // Waits twice the timeout so other timed-out lock waits can add their reports before
           // saving.
-          if (exception is ThreadDeadlockException && ThreadDeadlockException.DeadlockTimeout != -1) System.Threading.Thread.Sleep(2 * ThreadDeadlockException.DeadlockTimeout);
+          if (exception is ThreadDeadlockException && ThreadDeadlockException.DeadlockTimeout != Timeout.Infinite) System.Threading.Thread.Sleep(2 * ThreadDeadlockException.DeadlockTimeout);
           ApplicationLog.CommitLog();
         }
         finally
