@@ -13,7 +13,7 @@ namespace CommandAndResponse {
 			if (count > 100) count = 100;
 			for (var i = 0; i < count; i++) {
 				if (i%16 == 0) result += $"\n {i}  : ";
-				result += string.Format("{0:X} ", (int) buffer[i]);
+				result += string.Format("{0:X} ", buffer[i]);
 			}
 			return result;
 		}

@@ -22,8 +22,7 @@ namespace CommandAndResponse {
 			var rawVersion = reader.ReadInt16();
 			DeviceFirmwareVersion = GetVersionNumber(rawVersion);
 
-			var date = new DataFormat();
-			DeviceFirmwareDate = date.ConvertIntToDateTime((int) reader.ReadUInt32());
+			DeviceFirmwareDate = _dataFormat.ConvertIntToDateTime((int) reader.ReadUInt32());
 
 			NumberOfFunctions = reader.ReadByte();
 

@@ -10,11 +10,9 @@ namespace System.ComponentModel
   {
     public static void CheckInvoke(this PropertyChangedEventHandler sourceEventHandler, object source, string propertyName)
     {
-      PropertyChangedEventHandler eventHandler = sourceEventHandler;
+      if (sourceEventHandler == null) return;
 
-      if (eventHandler == null) return;
-
-      Delegate[] delegates = eventHandler.GetInvocationList();
+      Delegate[] delegates = sourceEventHandler.GetInvocationList();
       foreach (PropertyChangedEventHandler handler in delegates)
       {
         DispatcherObject dispatcherObject = handler.Target as DispatcherObject;

@@ -23,8 +23,7 @@ namespace System.Reflection
           if (memberInfo is Type) foreach (var i in (memberInfo as Type).GetInterfaces()) customAttributes.AddRange(i.GetCustomAttributes(typeof(A), inherit)); // ICustomAttributeProvider doesn't look at all the interfaces.
           else
           {
-            // Only non-Type members reach this branch, so the declaring type is always used here.
-            Type declaringType = memberInfo is Type ? (memberInfo as Type) : memberInfo.DeclaringType;
+            Type declaringType = memberInfo.DeclaringType;
             foreach (var i in declaringType.GetInterfaces())
             {
               // Interface members are matched by property name only, so methods and fields pick up

@@ -9,11 +9,9 @@ namespace System.Collections.Specialized
   {
     public static void CheckInvoke(this NotifyCollectionChangedEventHandler sourceEventHandler, object source, NotifyCollectionChangedEventArgs e)
     {
-      NotifyCollectionChangedEventHandler eventHandler = sourceEventHandler;
+      if (sourceEventHandler == null) return;
 
-      if (eventHandler == null) return;
-
-      Delegate[] delegates = eventHandler.GetInvocationList();
+      Delegate[] delegates = sourceEventHandler.GetInvocationList();
       foreach (NotifyCollectionChangedEventHandler handler in delegates)
       {
         DispatcherObject dispatcherObject = handler.Target as DispatcherObject;
