@@ -11,7 +11,7 @@ namespace CommandAndResponse
     {
         /// <summary>
         /// Values with no explicit number count up from 0. NoError is 0 and PingReceived is 22, so
-        /// inserting a member anywhere before line 344 would shift every code after it.
+        /// inserting a member anywhere before PingReceived would shift every code after it.
         /// </summary>
         NoError,
         NotReady,
